@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public enum JWheelDrive {
+	Front,
+	Back,
+	All
+}
