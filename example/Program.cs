@@ -83,6 +83,8 @@ static class Program
 				Rect r = texture.ScreenRect;
 				Console.WriteLine("texture {0} {1:0} {2:0} {3:0}x{4:0}", go.name, r.x, Screen.height - r.y - r.height, r.width, r.height);
 			}
+			AudioSource sound = go.GetComponent<AudioSource>();
+			if (sound != null) Console.WriteLine("sound {0} volume {1:0.00} pitch {2:0.00}{3}", go.name, sound.volume, sound.pitch, sound.isPlaying ? " playing" : "");
 		}
 		foreach (string call in GUI.calls) Console.WriteLine("gui " + call);
 		foreach (GameObject go in GameObject.scene)
