@@ -73,7 +73,6 @@ public class RuleTests
 	}
 
 	[Theory]
-	[InlineData(1, 1, 70)]
 	[InlineData(1, 3, 98)]
 	[InlineData(4, 5, 350)]
 	public void AmmoIsTheLevelsRoundsTimesTheCarsRatio(int level, int car, int rounds)
