@@ -147,7 +147,6 @@ public class FireWeapon : MonoBehaviour {
 				
 				hitPos = hit.transform.position;
 
-				hit.transform.SendMessage("ApplyDamage", damageAmount, SendMessageOptions.DontRequireReceiver);
 				if(sparksPrefab){
 					Instantiate(sparksPrefab, hit.point, rotation);
 				}
@@ -165,6 +164,7 @@ public class FireWeapon : MonoBehaviour {
 				if(hit.distance >= 30){
 					damageAmount = 35;
 				}
+				hit.transform.SendMessage("ApplyDamage", damageAmount, SendMessageOptions.DontRequireReceiver);
 				
 
 			}

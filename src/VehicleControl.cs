@@ -333,7 +333,9 @@ public class VehicleControl : MonoBehaviour {
 		destroyed = transform.position;
 		des = transform.rotation;
 		if(RocketDamage.explosion){
-			checkForActive1.SetActive(false);
+			if(checkForActive1 != null){
+				checkForActive1.SetActive(false);
+			}
 			destroy = true;
 		}
 		speedVectorX = rigidbody.velocity.x;

@@ -61,6 +61,7 @@ void Update () {
 		wheelCenter = new Vector2(wheelPosition.x + wheelPosition.width * 0.5f, Screen.height -wheelPosition.y - wheelPosition.height * 0.5f);
 	
 		touchPosition = Vector2.zero;
+		bool wheelReturned = false;
 		
 		SteerAngl = - (wheelAngle/maximumAngle);
 		
@@ -68,12 +69,16 @@ void Update () {
 		// логика прикосновения игрока к рулю
 		if (!wheelBeingHeldMause){
 			if (wheelBeingHeld){
-				// Only the finger that grabbed the wheel is followed. If it is missing,
-				// touchPosition stays at zero.
+				// Only the finger that grabbed the wheel is followed. If it ends, is canceled or is
+				// missing, the wheel is let go; a missing one leaves touchPosition at the centre,
+				// so nothing turns.
+				touchPosition = wheelCenter;
+				wheelBeingHeld = false;
 				foreach (Touch tempTouch in Input.touches){
 					if (tempTouch.fingerId == touchId){
 						touchPosition = tempTouch.position;
-						if (tempTouch.phase == TouchPhase.Ended){
+						wheelBeingHeld = true;
+						if (tempTouch.phase == TouchPhase.Ended || tempTouch.phase == TouchPhase.Canceled){
 							wheelBeingHeld = false;
 						}
 						break;
@@ -116,16 +121,15 @@ void Update () {
 					}
 				}
 				if (!Mathf.Approximately(0f, wheelAngle)){
-					// Returns to centre at 150 degrees per second. The final small step snaps to
-					// zero, and the return ends this frame's Update, so the mouse branch is
-					// skipped for that frame.
+					// Returns to centre at 150 degrees per second, once a frame: the mouse branch
+					// below then skips its own return. The final small step snaps to zero.
+					wheelReturned = true;
 					float stabilizationSpeed = wheelReturnSpeed*Time.deltaTime;
 					if (Mathf.Abs(stabilizationSpeed) > Mathf.Abs(wheelAngle))
 					{
 						wheelAngle = 0f;
-						return;
 					}
-					if (wheelAngle > 0)
+					else if (wheelAngle > 0)
 						wheelAngle -= stabilizationSpeed;
 					else
 						wheelAngle += stabilizationSpeed;
@@ -169,7 +173,7 @@ void Update () {
 					wheelBeingHeldMause = true;
 					wheelTempAngle = Vector2.Angle(Vector2.up, m - wheelCenter);
 				}
-				if (!Mathf.Approximately(0f, wheelAngle))
+				if (!wheelReturned && !Mathf.Approximately(0f, wheelAngle))
 				{
 					float stabilizationSpeed = wheelReturnSpeed*Time.deltaTime;
 					if (Mathf.Abs(stabilizationSpeed) > Mathf.Abs(wheelAngle))

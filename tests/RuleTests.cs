@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -31,6 +32,13 @@ public class RuleTests
 		Assert.Equal(Math.Max(2, stars), PlayerPrefs.GetInt("starsCount1"));
 	}
 
+	// A turret script that takes the damage a hit sends it.
+	class DamageTaker : MonoBehaviour
+	{
+		public float taken;
+		void ApplyDamage(float damage) { taken = damage; }
+	}
+
 	static FireWeapon Gun()
 	{
 		GameObject muzzle = new GameObject("Muzzle");
@@ -60,16 +68,67 @@ public class RuleTests
 	{
 		Menu(1);
 		VehicleControl.lvl = 1;
+		DamageTaker turret = null;
 		Stage.Load(() =>
 		{
 			Gun();
-			GameObject turret = new GameObject("Turret") { tag = "Enemy", layer = 9 };
+			turret = new GameObject("Turret") { tag = "Enemy", layer = 9 }.AddComponent<DamageTaker>();
 			turret.transform.position = new Vector3(0, 0, distance + 1);
-			turret.AddComponent<BoxCollider>().size = new Vector3(2, 2, 2);
+			turret.gameObject.AddComponent<BoxCollider>().size = new Vector3(2, 2, 2);
 		});
+		FireWeapon.damageAmount = 0;
 		FireWeapon.shoot = true;
 		Stage.Frames(1);
 		Assert.Equal(damage, FireWeapon.damageAmount);
+		Assert.Equal(damage, turret.taken);
+	}
+
+	[Fact]
+	public void TheCarExplodesAlsoWithoutABodyToHide()
+	{
+		Menu(1);
+		VehicleControl.lvl = 1;
+		Stage.Load(() => Type.GetType("Program, Example").GetMethod("Level", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null));
+		GameObject.FindWithTag("Player").GetComponent<VehicleControl>().checkForActive1 = null;
+		Stage.Frames(1);
+		RocketDamage.explosion = true;
+		Stage.Frames(1);
+		RocketDamage.explosion = false;
+		Assert.True(VehicleControl.destroy);
+	}
+
+	// The device's touch screen: hands the scripts the touches that the test sets, as a system that cancels or drops a
+	// touch would.
+	class TouchScreen : MonoBehaviour
+	{
+		public static Touch[] touches = new Touch[0];
+		void Update() { Input.touches = touches; }
+	}
+
+	static void Touches(int frames, params Touch[] touches)
+	{
+		TouchScreen.touches = touches;
+		Stage.Frames(frames);
+	}
+
+	[Theory]
+	[InlineData(true)]
+	[InlineData(false)]
+	public void ACanceledOrLostTouchLetsTheWheelGoBackToTheCentre(bool canceled)
+	{
+		Stage.Load(() =>
+		{
+			new GameObject("TouchScreen").AddComponent<TouchScreen>();
+			new GameObject("SteeringWheel").AddComponent<Wheel>().transform.position = new Vector3(10, 30, 0);
+		});
+		Wheel.wheelAngle = 0;
+		// The wheel's side is 337 px, its centre at (296.5, 335.5): grab its top and drag it a quarter turn right.
+		Touches(1, new Touch { fingerId = 1, position = new Vector2(296.5f, 435.5f), phase = TouchPhase.Began });
+		Touches(1, new Touch { fingerId = 1, position = new Vector2(396.5f, 335.5f), phase = TouchPhase.Moved });
+		Assert.Equal(-90, Wheel.wheelAngle, 3);
+		if (canceled) Touches(1, new Touch { fingerId = 1, position = new Vector2(396.5f, 335.5f), phase = TouchPhase.Canceled });
+		Touches(40);
+		Assert.Equal(0, Wheel.wheelAngle);
 	}
 
 	[Theory]
