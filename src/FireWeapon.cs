@@ -116,8 +116,6 @@ public class FireWeapon : MonoBehaviour {
 	}
 	void Shoot(){
 		
-		EnemyHealthGUI.shoot = true;
-
 		if(GunSmoke){
 			Instantiate(GunSmoke, transform.position, transform.rotation);
 		}
@@ -146,6 +144,7 @@ public class FireWeapon : MonoBehaviour {
 			if(hit.transform.tag == "Enemy"){
 				
 				hitPos = hit.transform.position;
+				EnemyHealthGUI.shoot = true;
 
 				if(sparksPrefab){
 					Instantiate(sparksPrefab, hit.point, rotation);

@@ -84,6 +84,38 @@ public class RuleTests
 	}
 
 	[Fact]
+	public void AMissLeavesTheLastTurretHitAlone()
+	{
+		Menu(1);
+		VehicleControl.lvl = 2;
+		FireWeapon gun = null;
+		Transform health = null;
+		Stage.Load(() =>
+		{
+			new GameObject("Car") { tag = "Player" };
+			gun = Gun();
+			GameObject turret = new GameObject("Turret") { tag = "Enemy", layer = 9 };
+			turret.transform.position = new Vector3(0, 0, 41);
+			turret.AddComponent<BoxCollider>().size = new Vector3(2, 2, 2);
+			EnemyHealthGUI bar = turret.AddComponent<EnemyHealthGUI>();
+			bar.healthObject = new GameObject("Health");
+			health = bar.healthObject.transform;
+			bar.showObject = new GameObject("Show");
+			bar.sphere = new GameObject("Sphere");
+			bar.sphere.AddComponent<SphereCollider>();
+		});
+		FireWeapon.shoot = true;
+		Stage.Frames(1);
+		float hit = health.localPosition.y;
+		Assert.True(hit < 100);
+		gun.transform.position = new Vector3(10, 0, 0);
+		Stage.Frames(50);
+		FireWeapon.shoot = true;
+		Stage.Frames(1);
+		Assert.Equal(hit, health.localPosition.y);
+	}
+
+	[Fact]
 	public void TheCarExplodesAlsoWithoutABodyToHide()
 	{
 		Menu(1);
